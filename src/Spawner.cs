@@ -22,6 +22,6 @@ public class Spawner : MonoBehaviour
         // Spawns only within ±0.84 in X, a narrower band than the player's ±3.19 range.
         float posX = Random.Range(-0.84f, 0.84f);
         Vector3 spawnPos = new Vector3(posX, transform.position.y, transform.position.z);
-        GameObject shoot = Instantiate(enemy, spawnPos, Quaternion.identity);
+        Instantiate(enemy, spawnPos, Quaternion.identity);
     }
 }
