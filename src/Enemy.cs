@@ -17,10 +17,10 @@ public class Enemy : MonoBehaviour
     {
         // Se mueve hacia el jugador (bajando en Z)
         enemyPos.z -= Time.deltaTime * enemySpeed;
-        // -15.66 matches the player's lower Z limit, so enemies vanish just past the player's
-        // reach.
         transform.position = enemyPos;
 
+        // -15.66 matches the player's lower Z limit, so enemies vanish just past the player's
+        // reach.
         // Si su posicion en Z es menor a -15.66 (ha salido de la pantalla), destruye el objeto
         if (transform.position.z < -15.66f)
             Destroy(gameObject);
